@@ -9,16 +9,21 @@ using Xunit;
 
 namespace VidMemWatch.Tests
 {
-	public class MainFormTests
+	public class MainFormTests : IDisposable
 	{
 		const int MB = 1048576;
+		string path = Path.GetTempFileName();
+
+		public void Dispose()
+		{
+			File.Delete(path);
+		}
 
 		/// <summary>
 		/// Writes the cards for the VMWH stand-in and starts the main window, which reads card 1.
 		/// </summary>
-		static MainForm Open(params string[] cards)
+		MainForm Open(params string[] cards)
 		{
-			string path = Path.GetTempFileName();
 			File.WriteAllLines(path, cards);
 			Environment.SetEnvironmentVariable("VMWH_CARDS", path);
 			MainForm form = new MainForm();
