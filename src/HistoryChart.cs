@@ -35,38 +35,38 @@ namespace VidMemWatch
 		}
 		
 		/// <summary>
-		/// Each colour setter builds a new pen for its curve, so the new colour shows from the next
-		/// paint on.
+		/// Each colour setter disposes the old pen and builds a new one for its curve, so the new
+		/// colour shows from the next paint on.
 		/// </summary>
 		public Color Color1
 		{
 			get { return this.colorCurve1; }
-			set { this.colorCurve1 = value; this.pen1 = new Pen(this.colorCurve1, 1); }
+			set { this.colorCurve1 = value; this.pen1.Dispose(); this.pen1 = new Pen(this.colorCurve1, 1); }
 		}
 		public Color Color2
 		{
 			get { return this.colorCurve2; }
-			set { this.colorCurve2 = value; this.pen2 = new Pen(this.colorCurve2, 1); }
+			set { this.colorCurve2 = value; this.pen2.Dispose(); this.pen2 = new Pen(this.colorCurve2, 1); }
 		}
 		public Color Color3
 		{
 			get { return this.colorCurve3; }
-			set { this.colorCurve3 = value; this.pen3 = new Pen(this.colorCurve3, 1); }
+			set { this.colorCurve3 = value; this.pen3.Dispose(); this.pen3 = new Pen(this.colorCurve3, 1); }
 		}
 		public Color Color4
 		{
 			get { return this.colorCurve4; }
-			set { this.colorCurve4 = value; this.pen4 = new Pen(this.colorCurve4, 1); }
+			set { this.colorCurve4 = value; this.pen4.Dispose(); this.pen4 = new Pen(this.colorCurve4, 1); }
 		}
 		public Color Color5
 		{
 			get { return this.colorCurve5; }
-			set { this.colorCurve5 = value; this.pen5 = new Pen(this.colorCurve5, 1); }
+			set { this.colorCurve5 = value; this.pen5.Dispose(); this.pen5 = new Pen(this.colorCurve5, 1); }
 		}
 		public Color Color6
 		{
 			get { return this.colorCurve6; }
-			set { this.colorCurve6 = value; this.pen6 = new Pen(this.colorCurve6, 1); }
+			set { this.colorCurve6 = value; this.pen6.Dispose(); this.pen6 = new Pen(this.colorCurve6, 1); }
 		}
 
 		/// <summary>
@@ -165,6 +165,12 @@ namespace VidMemWatch
 				{
 					components.Dispose();
 				}
+				this.pen1.Dispose();
+				this.pen2.Dispose();
+				this.pen3.Dispose();
+				this.pen4.Dispose();
+				this.pen5.Dispose();
+				this.pen6.Dispose();
 			}
 			base.Dispose( disposing );		
 		}
@@ -191,6 +197,7 @@ namespace VidMemWatch
             HatchBrush background = new HatchBrush(HatchStyle.DottedDiamond, this.ForeColor, this.BackColor);
 
             g.FillRectangle(background, 0, 0, Size.Width, Size.Height);
+            background.Dispose();
 
             // Both bounds start at int sentinels, so only the hatched background is drawn until
             // Minimum and Maximum have both been set.
@@ -210,43 +217,43 @@ namespace VidMemWatch
 			int xValue = Size.Width; //start drawing on width
             int range = this.maximum - this.minimum;
 			// Data units per pixel. For example, a range of 1000 and a height of 100 give 10, so y
-			// = 500 is plotted at 100 - 50 = 50 pixels from the top.
+			// = Minimum + 500 is plotted at 100 - 50 = 50 pixels from the top.
 			double yFactor = (1.0 * range) / Size.Height;
 			foreach(int y in values1)
 			{
 				// xValue drops by one per entry, so a list longer than the width runs off the left
 				// edge.
-				line1.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+				line1.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 			
 			xValue = Size.Width; //start drawing on width
 			foreach(int y in values2)
 			{
-                line2.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+                line2.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 
 			xValue = Size.Width; //start drawing on width
 			foreach(int y in values3)
 			{
-				line3.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+				line3.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 
 			xValue = Size.Width; //start drawing on width
 			foreach(int y in values5)
 			{
-				line5.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+				line5.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 
 			xValue = Size.Width; //start drawing on width
 			foreach(int y in values6)
 			{
-				line6.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+				line6.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 
 			xValue = Size.Width; //start drawing on width
 			foreach(int y in values4)
 			{
-				line4.Add(new Point(xValue--, Size.Height - (int)(1.0 * y / yFactor)));
+				line4.Add(new Point(xValue--, Size.Height - (int)(1.0 * (y - this.minimum) / yFactor)));
 			}
 
 			//paint values

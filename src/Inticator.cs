@@ -109,7 +109,10 @@ namespace VidMemWatch
 			style.Alignment = StringAlignment.Center;
 
 			//Paint the Text
-			e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), rect, style);
+			SolidBrush textBrush = new SolidBrush(this.ForeColor);
+			e.Graphics.DrawString(this.Text, this.Font, textBrush, rect, style);
+			textBrush.Dispose();
+			style.Dispose();
 		}
 
 		private void DrawBar (PaintEventArgs e)
@@ -156,7 +159,11 @@ namespace VidMemWatch
 			//Paint Separation Line
 			int barCenter = barOffset + graphWidth / 2;
 			// A line in BackColor down the middle splits the bar into two columns.
-			e.Graphics.DrawLine(new Pen(this.BackColor, 1), new Point(barCenter, barHeight), new Point(barCenter, barHeight - ySize));
+			Pen separator = new Pen(this.BackColor, 1);
+			e.Graphics.DrawLine(separator, new Point(barCenter, barHeight), new Point(barCenter, barHeight - ySize));
+			separator.Dispose();
+			barBrush1.Dispose();
+			barBrush2.Dispose();
 		}
 	}
 }

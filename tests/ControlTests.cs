@@ -41,5 +41,20 @@ namespace VidMemWatch.Tests
 				Assert.Equal(500, list.Count);
 			}
 		}
+
+		[Fact]
+		public void PaintPlotsValuesAboveMinimum()
+		{
+			HistoryChart chart = new HistoryChart();
+			chart.Minimum = 100;
+			chart.Maximum = 200;
+			chart.Values1.AddRange(new int[] { 150, 150, 150 });
+			using (Bitmap bitmap = new Bitmap(chart.Width, chart.Height))
+			{
+				chart.DrawToBitmap(bitmap, new Rectangle(0, 0, chart.Width, chart.Height));
+				// Halfway through the range is halfway up the chart.
+				Assert.Equal(Color.DarkGreen.ToArgb(), bitmap.GetPixel(chart.Width - 2, chart.Height / 2).ToArgb());
+			}
+		}
 	}
 }
