@@ -101,6 +101,7 @@ namespace VidMemWatch
 			this.linkLabel.TabIndex = 9;
 			this.linkLabel.TabStop = true;
 			this.linkLabel.Text = "www.meldaren.de";
+			this.linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel_LinkClicked);
 			// 
 			// labelTitle
 			// 
@@ -153,6 +154,19 @@ namespace VidMemWatch
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "About";
 			this.ResumeLayout(false);
+		}
+
+		private void linkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			// Opens the address with the program the system has for it.
+			try
+			{
+				System.Diagnostics.Process.Start("http://" + this.linkLabel.Text);
+			}
+			catch (System.ComponentModel.Win32Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 	}
 }
